@@ -67,6 +67,7 @@ namespace PPHelper
             // check.
             form.Print += print;
             form.ShowDialog();
+            form.Dispose();
         }
 
         /// <summary>

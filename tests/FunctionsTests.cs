@@ -70,5 +70,25 @@ namespace PPHelper.Tests
                 Assert.False(button.Enabled);
             }
         }
+
+        [Fact]
+        public void FRPrintBtnDisposesTheDialogOnceClosed()
+        {
+            FRForm dialog = null;
+            using (var form = new CmdForm())
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    timer.Stop();
+                    dialog = Application.OpenForms.OfType<FRForm>().Single();
+                    dialog.Close();
+                };
+                form.Show();
+                timer.Start();
+                ((Button)form.Controls["FRPrintBtn"]).PerformClick();
+            }
+            Assert.True(dialog.IsDisposed);
+        }
     }
 }
