@@ -28,35 +28,35 @@ namespace PPHelper
         private void cmdPL_Click(object sender, EventArgs e)
         {
             List<string> list = new List<string>();
-            int num = 0;
-            foreach (Dictionary<string, string> dictionary in Functions.GetPrinters())
+            int count = 0;
+            foreach (Dictionary<string, string> printer in Functions.GetPrinters())
             {
-                list.Add(dictionary["Name"]);
-                num++;
+                list.Add(printer["Name"]);
+                count++;
             }
             // The count header goes first, after the loop; with no printers the box shows only a
             // header with 0.
-            list.Insert(0, "总共" + num.ToString() + "个打印机：\n");
+            list.Insert(0, "总共" + count.ToString() + "个打印机：\n");
             MessageBox.Show(string.Join("\n", list.ToArray()));
         }
 
         private void cmdPJS_Click(object sender, EventArgs e)
         {
             List<string> list = new List<string>();
-            int num = 0;
-            foreach (Dictionary<string, string> dictionary in Functions.GetAllJobs())
+            int count = 0;
+            foreach (Dictionary<string, string> job in Functions.GetAllJobs())
             {
-                list.Add(dictionary["Document"]);
-                num++;
+                list.Add(job["Document"]);
+                count++;
             }
-            list.Insert(0, "总共" + num.ToString() + "个任务：\n");
+            list.Insert(0, "总共" + count.ToString() + "个任务：\n");
             MessageBox.Show(string.Join("\n", list.ToArray()));
         }
 
         private void cmdPJR_Click(object sender, EventArgs e)
         {
-            int num = Functions.CancelAllJobs();
-            MessageBox.Show("总共取消" + num.ToString() + "个任务！");
+            int count = Functions.CancelAllJobs();
+            MessageBox.Show("总共取消" + count.ToString() + "个任务！");
         }
 
         // FastReport打印按钮

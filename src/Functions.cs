@@ -22,13 +22,13 @@ namespace PPHelper
 
         public static int CancelAllJobs()
         {
-            int num = 0;
+            int count = 0;
             foreach (ManagementObject job in new ManagementObjectSearcher("SELECT * FROM Win32_PrintJob").Get())
             {
                 job.Delete();
-                num++;
+                count++;
             }
-            return num;
+            return count;
         }
 
         /// <summary>
