@@ -27,10 +27,9 @@ namespace PPHelper
         {
             if (urlInput.Text.Length > 0)
             {
-                // Disabled first so repeated clicks cannot raise Print twice; the shown code never
-                // re-enables it.
+                // Disabled first so repeated clicks cannot raise Print twice; nothing re-enables it.
                 printBtn.Enabled = false;
-                this.Print.Invoke(this, urlInput.Text);
+                this.Print(this, urlInput.Text);
             }
             else
             {
